@@ -22,8 +22,8 @@ namespace DrawMethod_LBT_ZT_KJ_N
                 // Dividing by sin(a) stretches the cross-section width along the slanted axis;
                 // with a = 90° the width is unchanged, at a = 30° it doubles, and a = 0 or 180°
                 // divides by zero.
-                var L1 = d["KJW1"] / Math.Sin(a);
-                var L2 = d["KJW2"] / Math.Sin(a);
+                var L1 = KJW1 / Math.Sin(a);
+                var L2 = KJW2 / Math.Sin(a);
                 double _X = d["x"], _Y = d["y"], _Z = d["z"];
 
                 //创建宽高腔截面
