@@ -24,7 +24,6 @@ namespace DrawMethod_LBT_ZT_KJ_N
                 // divides by zero.
                 var L1 = KJW1 / Math.Sin(a);
                 var L2 = KJW2 / Math.Sin(a);
-                double _X = d["x"], _Y = d["y"], _Z = d["z"];
 
                 //创建宽高腔截面
                 Point[] pts1 = new Point[] {
@@ -53,7 +52,7 @@ namespace DrawMethod_LBT_ZT_KJ_N
                 // The rotation happens before the move because it turns the solid about the
                 // origin, where the profiles were built.
                 CCreateObject.ObjectTransform_Z(PipeId, angle);
-                CCreateObject.ObjectMove(PipeId, new Point(), new Point(_X, _Y, _Z));
+                CCreateObject.ObjectMove(PipeId, new Point(), new Point(d["x"], d["y"], d["z"]));
                 //添加扩展数据
                 foreach (var kv in s)
                 {
